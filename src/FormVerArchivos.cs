@@ -333,7 +333,7 @@ namespace ConversacionAvisos_VerArchivos
                             textBoxDocFecha.Text += "  -  FECHA DE REVISIÓN: " + DOCUMENTOS_POR_GRUPO.Rows[indice]["fecha_revision"].ToString();
                         else textBoxDocFecha.Text += "  -  FECHA DE REVISIÓN: AHORA";
 
-                        pictureBoxDocumento.Image = new Bitmap(mstream);
+                        pictureBoxDocumento.Image = Image.FromStream(mstream);
                         panelPictureDocumento.Visible = true;
                         axAcroPDFDocumento.Visible = false;
                     }
