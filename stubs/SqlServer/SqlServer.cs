@@ -18,6 +18,8 @@ using Microsoft.Data.Sqlite;
 static class SqlServer
 {
     static String STORE;
+    // The collation of every string: SQL_Latin1_General_CP1_CI_AS (sort id 52).
+    static readonly byte[] COLACION = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
     static void Main(String[] args)
     {
@@ -117,7 +119,9 @@ static class SqlServer
         var m = new MemoryStream();
         var w = new BinaryWriter(m);
         // ENVCHANGE 7: the collation, which the client needs to send string parameters.
-        w.Write(new byte[] { 0xE3, 8, 0, 7, 5, 0x09, 0x04, 0xD0, 0x00, 0x34, 0 });
+        w.Write(new byte[] { 0xE3, 8, 0, 7, 5 });
+        w.Write(COLACION);
+        w.Write((byte)0);
         byte[] nombre = Encoding.Unicode.GetBytes("SqlServer");
         w.Write((byte)0xAD);
         w.Write((ushort)(1 + 4 + 1 + nombre.Length + 4));
@@ -247,7 +251,7 @@ static class SqlServer
                         else
                             w.Write((ushort)0xFFFF);
                         if (tipos[i] == 0xE7)
-                            w.Write(new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 });
+                            w.Write(COLACION);
                         byte[] nombre = Encoding.Unicode.GetBytes(lector.GetName(i));
                         w.Write((byte)(nombre.Length / 2));
                         w.Write(nombre);
