@@ -73,10 +73,12 @@ namespace ConversacionAvisos_VerArchivos
             // duplicate columns.
             DOCUMENTOS_POR_GRUPO.Clear();
 
+            // The date column is named with its table so the rows sort by date, not by the dd/mm/yyyy
+            // text of the select's alias.
             String TXT_CONSULTA = " SELECT      clave_unica, CONVERT(VARCHAR, fecha_envio, 103) AS fecha_envio, CONVERT(VARCHAR, fecha_revision, 103) AS fecha_revision, destino, numero, tipo_archivo, nombre_archivo, archivo " +
                                     " FROM        dbo.ConversacionAvisos_Archivos " +
                                     " WHERE      (clave_unica = @clave_unica) AND(destino = @destino) " +
-                                    " ORDER BY    CONVERT(VARCHAR, fecha_envio, 103), numero ";
+                                    " ORDER BY    ConversacionAvisos_Archivos.fecha_envio, numero ";
             consultaDatos(ref DOCUMENTOS_POR_GRUPO, TXT_CONSULTA,
                 new SqlParameter("@clave_unica", CLAVE_UNICA ?? ""),
                 new SqlParameter("@destino", DESTINO ?? ""));

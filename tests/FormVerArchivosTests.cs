@@ -150,8 +150,9 @@ namespace ConversacionAvisos_VerArchivos.Tests
         [Fact]
         public void Paginar_AvanzaYRetrocedeSinPasarDeLosExtremos()
         {
+            String[] envios = { "2027-01-01", "2026-12-02", "2026-11-30" };
             for (int n = 1; n <= 3; n++)
-                Insertar("PAGINAR", "D1", n, "PNG", IMAGEN, "2026-12-0" + n);
+                Insertar("PAGINAR", "D1", n, "PNG", IMAGEN, envios[n - 1]);
             var forma = Abrir("PAGINAR", "D1");
 
             Clic(forma, "pictureBoxDocAnte");
@@ -160,6 +161,7 @@ namespace ConversacionAvisos_VerArchivos.Tests
             Clic(forma, "pictureBoxDocSig");
             Clic(forma, "pictureBoxDocSig");
             Assert.Equal("3 de 3", Texto(forma, "textBoxDocNdeM"));
+            Assert.StartsWith("FECHA DE ENVÍO: 01/01/2027", Texto(forma, "textBoxDocFecha"));
             Clic(forma, "pictureBoxDocAnte");
             Assert.Equal("2 de 3", Texto(forma, "textBoxDocNdeM"));
             Assert.StartsWith("FECHA DE ENVÍO: 02/12/2026", Texto(forma, "textBoxDocFecha"));
