@@ -201,18 +201,18 @@ namespace ConversacionAvisos_VerArchivos
                 String MENSAJE_DESCARGA = "";
                 // FileMode.Create overwrites an existing file of the same name; the name joins the
                 // unique key, the file number and the stored file name.
-                using (var fs = new FileStream(Path.Combine(DIRECTORIO, CLAVE_UNICA + " - " + DOCUMENTO_ACTUAL[0] + " - " + DOCUMENTO_ACTUAL[1]), FileMode.Create, FileAccess.Write))
+                try
                 {
-                    try
+                    using (var fs = new FileStream(Path.Combine(DIRECTORIO, CLAVE_UNICA + " - " + DOCUMENTO_ACTUAL[0] + " - " + DOCUMENTO_ACTUAL[1]), FileMode.Create, FileAccess.Write))
                     {
                         fs.Write(bytes, 0, bytes.Length);
                     }
-                    catch (Exception ex)
-                    {
-                        // A write error is collected and shown in a message box rather than
-                        // thrown.
-                        MENSAJE_DESCARGA += ex.ToString() + "\r\n";
-                    }
+                }
+                catch (Exception ex)
+                {
+                    // An error opening or writing the file is collected and shown in a message box
+                    // rather than thrown.
+                    MENSAJE_DESCARGA += ex.ToString() + "\r\n";
                 }
 
                 if (MENSAJE_DESCARGA != "")

@@ -184,6 +184,8 @@ namespace ConversacionAvisos_VerArchivos.Tests
             Clic(forma, "pictureBoxDocSig");
             Assert.Equal(new[] { "COMPLETADO" }, Guardar(forma));
             Assert.Equal(PDF, File.ReadAllBytes(Path.Combine(carpeta, "GUARDAR - 8 - doc8")));
+            Directory.Delete(carpeta, true);
+            Assert.Equal(new[] { "ERROR" }, Guardar(forma));
             forma.Close();
         }
 
