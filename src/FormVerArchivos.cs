@@ -85,14 +85,11 @@ namespace ConversacionAvisos_VerArchivos
 
             if (DOCUMENTOS_POR_GRUPO.Rows.Count > 0)
             {
-                // The counter is written before the document is shown; setting it fires the change
-                // handler, which records this file as viewed.
-                textBoxDocNdeM.Text = (indice_predeterminado + 1).ToString() + " de " + DOCUMENTOS_POR_GRUPO.Rows.Count.ToString();
-
                 pictureBoxDocDescargar.Visible = true;
 
-                // When the first file cannot be shown the counter is forced back to "0 de 0",
-                // which also stops navigation and the save button.
+                // When the first file cannot be shown the counter reads "0 de 0", which also stops
+                // navigation and the save button. The counter is written only after the document is
+                // shown; setting it fires the change handler, which records this file as viewed.
                 if (!mostrarDocumento(indice_predeterminado))
                 {
                     pictureBoxDocDescargar.Visible = false;
@@ -103,6 +100,7 @@ namespace ConversacionAvisos_VerArchivos
 
                     textBoxDocNdeM.Text = "0 de 0";
                 }
+                else textBoxDocNdeM.Text = (indice_predeterminado + 1).ToString() + " de " + DOCUMENTOS_POR_GRUPO.Rows.Count.ToString();
             }
             else
             {
