@@ -355,15 +355,16 @@ namespace ConversacionAvisos_VerArchivos
         /// </summary>
         private void consultaDatos(ref DataTable consulta, String txt_consulta, params SqlParameter[] parametros)
         {
-            SqlConnection conection = new SqlConnection(CADENA_CONEXION);
-            SqlCommand command = new SqlCommand(txt_consulta, conection);
-            if (parametros != null)
-                command.Parameters.AddRange(parametros);
-            conection.Open();
-            SqlDataAdapter dataTable = new SqlDataAdapter(command);
-            dataTable.Fill(consulta);
-            conection.Close();
-            dataTable.Dispose();
+            using (SqlConnection conection = new SqlConnection(CADENA_CONEXION))
+            using (SqlCommand command = new SqlCommand(txt_consulta, conection))
+            {
+                if (parametros != null)
+                    command.Parameters.AddRange(parametros);
+                conection.Open();
+                using (SqlDataAdapter dataTable = new SqlDataAdapter(command))
+                    dataTable.Fill(consulta);
+                conection.Close();
+            }
         }
     }
 }
