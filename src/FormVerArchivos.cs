@@ -282,9 +282,9 @@ namespace ConversacionAvisos_VerArchivos
                     // Only rows whose type is exactly "PDF" after trimming go to the PDF viewer;
                     // every other type is decoded as an image, and bytes that are not an image
                     // make the method return false.
-                    bool BANDERA_BUENO = (DOCUMENTOS_POR_GRUPO.Rows[indice]["tipo_archivo"].ToString().Trim() == "PDF");
+                    bool BANDERA_PDF = (DOCUMENTOS_POR_GRUPO.Rows[indice]["tipo_archivo"].ToString().Trim() == "PDF");
 
-                    if (BANDERA_BUENO)
+                    if (BANDERA_PDF)
                     {
                         try
                         {
