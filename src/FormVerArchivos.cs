@@ -355,15 +355,15 @@ namespace ConversacionAvisos_VerArchivos
         /// </summary>
         private void consultaDatos(ref DataTable consulta, String txt_consulta, params SqlParameter[] parametros)
         {
-            using (SqlConnection conection = new SqlConnection(CADENA_CONEXION))
-            using (SqlCommand command = new SqlCommand(txt_consulta, conection))
+            using (SqlConnection connection = new SqlConnection(CADENA_CONEXION))
+            using (SqlCommand command = new SqlCommand(txt_consulta, connection))
             {
                 if (parametros != null)
                     command.Parameters.AddRange(parametros);
-                conection.Open();
-                using (SqlDataAdapter dataTable = new SqlDataAdapter(command))
-                    dataTable.Fill(consulta);
-                conection.Close();
+                connection.Open();
+                using (SqlDataAdapter dataAdapter = new SqlDataAdapter(command))
+                    dataAdapter.Fill(consulta);
+                connection.Close();
             }
         }
     }
