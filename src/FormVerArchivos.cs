@@ -46,12 +46,12 @@ namespace ConversacionAvisos_VerArchivos
             axAcroPDFDocumento.Location = new Point(0, 35);
             axAcroPDFDocumento.Size = new Size(panelDocumento.Size.Width, panelDocumento.Size.Height - 35);
 
-            obtenPadParaDocsProbatorios();
+            obtenPathParaDocsProbatorios();
 
             CargaDocumentoProbatorio(0);
         }
 
-        private void obtenPadParaDocsProbatorios()
+        private void obtenPathParaDocsProbatorios()
         {
             try
             {
